@@ -1,0 +1,187 @@
+#region Using declarations
+using System;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Windows;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using System.Xml.Serialization;
+using NinjaTrader.Cbi;
+using NinjaTrader.Data;
+using NinjaTrader.Gui;
+using NinjaTrader.Gui.Tools;
+using NinjaTrader.NinjaScript;
+using NinjaTrader.NinjaScript.DrawingTools;
+#endregion
+
+//This namespace holds Indicators in this folder and is required. Do not change it.
+namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
+{
+	public class SniperVAD : Indicator
+	{
+		
+		
+		
+		 private double RedLegVolume,GreenLegVolume,LastDownPivotVolume,LastUpPivotVolume,HighestVolume;
+		 private int direction;
+		 
+		 
+		 
+		 //Bid
+		 private double BidRedLegVolume,BidGreenLegVolume,BidLastDownPivotVolume,BidLastUpPivotVolume;
+		 private int Biddirection;
+
+		//Ask
+		 private double AskRedLegVolume,AskGreenLegVolume,AskLastDownPivotVolume,AskLastUpPivotVolume;
+		 private int Askdirection;
+		
+		public SniperVAD()
+		{
+			VendorLicense("ExampleVendorLLC", "SniperIndicators", "www.vendor.example", "info@vendor.example", null);
+		}
+		
+		protected override void OnStateChange()
+		{
+			if (State == State.SetDefaults)
+			{
+				Description									= @"Enter the description for your new custom Indicator here.";
+				Name										= "SniperVAD";
+				Calculate									= Calculate.OnBarClose;
+				IsOverlay									= true;
+				DisplayInDataBox							= true;
+				DrawOnPricePanel							= true;
+				DrawHorizontalGridLines						= true;
+				DrawVerticalGridLines						= true;
+				PaintPriceMarkers							= true;
+				ScaleJustification							= NinjaTrader.Gui.Chart.ScaleJustification.Right;
+				//Disable this property if your indicator requires custom values that cumulate with each new market data event.
+				//See Help Guide for additional information.
+				IsSuspendedWhileInactive					= true;
+				KLabelTrigger									= 10;
+				TextPixelShift									= 10;
+				myFont = new SimpleFont("Arial", 14);
+			}
+		}
+
+		protected override void OnBarUpdate()
+		{
+			if (CurrentBars[0]<3)
+				return;
+			
+			if (BarsInProgress!=0) // We only care about the main series
+				return;
+			
+	
+			if (Volume[1]>HighestVolume)
+				HighestVolume=Volume[1];
+			
+			if (Close[0]>Open[0] && Close[1]<Open[1] && direction!=1)
+			{
+			
+				direction=1;;
+				if (RedLegVolume/1000>KLabelTrigger)
+				Draw.Text(this, "Pivot High"+CurrentBar,true, (RedLegVolume/1000).ToString("#.#k")+ "  ("+(RedLegVolume/LastDownPivotVolume).ToString("#.%")+")  "+(RedLegVolume/GreenLegVolume).ToString("#.%"), 1, Low[1], -TextPixelShift, Brushes.Yellow, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
+				else
+					Draw.Text(this, "Pivot High"+CurrentBar,true, (RedLegVolume).ToString("#,#")+ "  ("+(RedLegVolume/LastDownPivotVolume).ToString("#.%")+")  "+(RedLegVolume/GreenLegVolume).ToString("#.%"), 1, Low[1], -TextPixelShift, Brushes.Silver, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
+					
+					LastUpPivotVolume=GreenLegVolume;
+					
+					GreenLegVolume=Volume[0];
+					
+					HighestVolume=Volume[0];
+					
+				return;
+			}
+
+			if (Close[0]<Open[0] && Close[1]>Open[1] && direction!=-1) 
+			{
+				
+				direction=-1;
+				
+				if (GreenLegVolume/1000>KLabelTrigger)
+				 Draw.Text(this, "Pivot Low"+CurrentBar,true, (GreenLegVolume/1000).ToString("#.#k") + "  ("+(GreenLegVolume/LastUpPivotVolume).ToString("#.%")+")  "+(GreenLegVolume/RedLegVolume).ToString("#.%"), 1, High[1], TextPixelShift, Brushes.Yellow, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
+				else
+					Draw.Text(this, "Pivot Low"+CurrentBar,true, (GreenLegVolume).ToString("#,#") + "  ("+(GreenLegVolume/LastUpPivotVolume).ToString("#.%")+")  "+(GreenLegVolume/RedLegVolume).ToString("#.%"), 1, High[1], TextPixelShift, Brushes.Silver, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
+
+				LastDownPivotVolume=RedLegVolume;
+				
+				RedLegVolume=Volume[0];
+				
+				HighestVolume=Volume[0];
+				
+				return;
+			}
+		
+			
+			if (direction==1) GreenLegVolume=GreenLegVolume+Volume[0];
+			
+			if (direction==-1) RedLegVolume=RedLegVolume+Volume[0];
+			
+		}
+		
+		
+			
+		
+
+		protected override void OnRender(NinjaTrader.Gui.Chart.ChartControl chartControl, NinjaTrader.Gui.Chart.ChartScale chartScale)
+		{
+			
+			
+			if (State == State.Realtime)
+			{
+
+				if (direction==1)
+				 Draw.Text(this, "Current",true, (GreenLegVolume+Bars.GetVolume(ChartBars.ToIndex)).ToString("#,#") + "  "+((GreenLegVolume+Bars.GetVolume(ChartBars.ToIndex))/LastUpPivotVolume).ToString("#.%")+ "  "+((GreenLegVolume+Bars.GetVolume(ChartBars.ToIndex))/RedLegVolume).ToString("#.%"),DateTime.Now,  GetCurrentAsk(),TextPixelShift, Brushes.White, myFont,TextAlignment.Center,Brushes.Transparent ,Brushes.Red , 100);
+				
+				if (direction==-1)
+				 Draw.Text(this, "Current", true, (RedLegVolume+Bars.GetVolume(ChartBars.ToIndex)).ToString("#,#") +  "  "+((RedLegVolume+Bars.GetVolume(ChartBars.ToIndex))/LastDownPivotVolume).ToString("#.%")+ "  "+((RedLegVolume+Bars.GetVolume(ChartBars.ToIndex))/GreenLegVolume).ToString("#.%"),DateTime.Now,  GetCurrentBid(),-TextPixelShift , Brushes.White, myFont,TextAlignment.Center,Brushes.Transparent ,Brushes.Green , 100);
+			}
+			
+			
+			
+			
+		}
+		
+		
+		
+		
+		
+		
+		
+		
+		
+		
+
+		
+
+		protected override void OnMarketData(MarketDataEventArgs marketDataUpdate)
+		{
+			
+			
+			
+		}
+
+		#region Properties
+		
+		[NinjaScriptProperty]
+		[Range(1, int.MaxValue)]
+		[Display(Name="K Label Trigger", Order=1, GroupName="Parameters")]
+		public int KLabelTrigger
+		{get; set;}
+		
+		[NinjaScriptProperty]
+		[Range(1, int.MaxValue)]
+		[Display(Name="TextPixelShift", Order=2, GroupName="Parameters")]
+		public int TextPixelShift
+		{get; set;}
+		
+		[NinjaScriptProperty]
+		[Display(Name="Text Font", Order=3, GroupName="Parameters", Description="Choose the font Name, size and style for the displaying of the top left text")]
+		public SimpleFont myFont { get; set; }
+
+		#endregion
+		}
+	
+	
+	
+}

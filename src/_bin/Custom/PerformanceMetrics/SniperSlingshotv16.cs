@@ -1,0 +1,8 @@
+namespace NinjaTrader.NinjaScript.PerformanceMetrics
+{
+    public class PerformanceMetric : PerformanceMetricBase
+    {
+        public PerformanceMetric()
+        { }
+    }
+}
