@@ -659,7 +659,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
                                               (BarColor[0] == -1 || BarColor[0] == -1 && CloudColor[1] == -2) &&
                                               (EMA(50)[0] < EMA(89)[0] && EMA(89)[0] < EMA(140)[0] && EMA(140)[0] < EMA(200)[0] ||
                                                     MovingAverageRibbon_Color1978(RibbonMAType1978.Exponential, 20, 10, Brushes.Transparent, Brushes.Transparent).Output[0] == -7)
-                                              || (SniperSuperTrend(Brushes.Green, Brushes.Green, Brushes.Green, Brushes.Green, Brushes.Green, Brushes.Green).BarColor[0] == -102)) || !PullbackTrendFilter) &&
+                                              || (SniperSuperTrend(Brushes.Green, Brushes.Green, Brushes.Green, Brushes.Green, Brushes.Green, Brushes.Green).BarColor2[0] == -102)) || !PullbackTrendFilter) &&
                                                                 (PullbackTrendFilter ? ADX(5)[0] >= 25 : ADX(5)[0] >= 32) &&
                                                                 (TrendBoostFilterEnabled ? mySniperVol.Weak[0] > mySniperVol.VolumeEma[0] ||
                                                                     mySniperVol.Strong[0] > mySniperVol.VolumeEma[0] ||
