@@ -18,11 +18,9 @@ namespace NinjaTrader.Gui
 		public Stroke(Brush brush, float width)
 		{
 			Brush = brush;
-			Width = width;
 		}
 
 		public Brush Brush { get; private set; }
-		public float Width { get; private set; }
 	}
 
 	public class Plot
