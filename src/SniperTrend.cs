@@ -95,7 +95,8 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 			
 			if (BarsInProgress == 0) // Current Chart Time Frame
 			{
-				if ((!UseHTF1 || ((HTF1BarColor >= 0) && UseHTF1)) // HTF1
+				bool neutralHTF = (!UseHTF1 || HTF1BarColor == 0) && (!UseHTF2 || HTF2BarColor == 0) && (!UseHTF3 || HTF3BarColor == 0) && (!UseHTF4 || HTF4BarColor == 0);
+				if (!neutralHTF && (!UseHTF1 || ((HTF1BarColor >= 0) && UseHTF1)) // HTF1
                 	&& (!UseHTF2 || ((HTF2BarColor >= 0) && UseHTF2)) // HTF2
                 	&& (!UseHTF3 || ((HTF3BarColor >= 0) && UseHTF3)) // HTF3
                 	&& (!UseHTF4 || ((HTF4BarColor >= 0) && UseHTF4))) // HTF4
@@ -104,7 +105,7 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 					PlotBrushes[0][0] = Brushes.Green; 
             	}	
 				
-				if ((!UseHTF1 || ((HTF1BarColor <= 0) && UseHTF1)) // HTF1
+				if (!neutralHTF && (!UseHTF1 || ((HTF1BarColor <= 0) && UseHTF1)) // HTF1
                 	&& (!UseHTF2 || ((HTF2BarColor <= 0) && UseHTF2)) // HTF2
                 	&& (!UseHTF3 || ((HTF3BarColor <= 0) && UseHTF3)) // HTF3
                 	&& (!UseHTF4 || ((HTF4BarColor <= 0) && UseHTF4))) // HTF4
@@ -133,6 +134,9 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 				
 			}
 			
+			if (BarsInProgress > 0 && CurrentBar < 1) // one bar back is read below
+				return;
+
 			if (BarsInProgress == 1) // UseHTF1
 			{ 
 				if (CrossAbove(WMA(Closes[1], WMALowValue), WMA(Closes[1], WMAHighValue),1))	

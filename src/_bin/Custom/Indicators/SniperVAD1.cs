@@ -123,11 +123,11 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 			
 		
 
-		protected override void OnRender(NinjaTrader.Gui.Chart.ChartControl chartControl, NinjaTrader.Gui.Chart.ChartScale chartScale)
+		protected override void OnMarketData(MarketDataEventArgs marketDataUpdate)
 		{
 			
 			
-			if (State == State.Realtime)
+			if (State == State.Realtime && ChartBars != null) // off a chart there are no ChartBars
 			{
 
 				if (direction==1)
@@ -155,12 +155,6 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 
 		
 
-		protected override void OnMarketData(MarketDataEventArgs marketDataUpdate)
-		{
-			
-			
-			
-		}
 
 		#region Properties
 		

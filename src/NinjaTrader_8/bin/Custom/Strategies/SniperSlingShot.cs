@@ -194,13 +194,14 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 
                     //HTF color
 
-                    if ((!UseHTF1 || HTF1BarColor >= 0 && UseHTF1) &&
+                    bool neutralHTF = (!UseHTF1 || HTF1BarColor == 0) && (!UseHTF2 || HTF2BarColor == 0) && (!UseHTF3 || HTF3BarColor == 0) && (!UseHTF4 || HTF4BarColor == 0);
+                    if (!neutralHTF && (!UseHTF1 || HTF1BarColor >= 0 && UseHTF1) &&
                         (!UseHTF2 || HTF2BarColor >= 0 && UseHTF2) &&
                         (!UseHTF3 || HTF3BarColor >= 0 && UseHTF3) &&
                         (!UseHTF4 || HTF4BarColor >= 0 && UseHTF4))
                         BarColor[0] = 1;
 
-                    if ((!UseHTF1 || HTF1BarColor <= 0 && UseHTF1) &&
+                    if (!neutralHTF && (!UseHTF1 || HTF1BarColor <= 0 && UseHTF1) &&
                         (!UseHTF2 || HTF2BarColor <= 0 && UseHTF2) &&
                         (!UseHTF3 || HTF3BarColor <= 0 && UseHTF3) &&
                         (!UseHTF4 || HTF4BarColor <= 0 && UseHTF4))
