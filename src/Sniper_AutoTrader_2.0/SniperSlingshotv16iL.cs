@@ -227,7 +227,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 		if (order.Name == "Profit target" && order.OrderState == OrderState.Accepted)
 		{			
 		setnewtarget = true; 
-		newtargetprice = order.StopPriceChanged; 
+		newtargetprice = limitPrice; 
 		fromEntrySignalTarget = order.FromEntrySignal; 
 		return;
 		}				

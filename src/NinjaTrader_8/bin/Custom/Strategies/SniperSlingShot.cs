@@ -368,7 +368,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 
                 if (IsBacktesting)
                 {
-                    StopTrading = false;
+                    StopTrading = dailyStopHappened || dailyTargetReached;
                     FullAuto = 1000;
                     TradeLong = true;
                     TradeShort = true;
