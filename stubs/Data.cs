@@ -9,7 +9,7 @@ using NinjaTrader.NinjaScript;
 
 namespace NinjaTrader.Data
 {
-	public enum BarsPeriodType { Tick, Minute, Swing }
+	public enum BarsPeriodType { Tick, Minute }
 
 	public enum MarketDataType { Last }
 

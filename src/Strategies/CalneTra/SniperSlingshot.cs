@@ -340,22 +340,22 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 					FrozenBrushNews.Freeze();
 					AddDataSeries(new BarsPeriod
 					{ 
-						BarsPeriodType = BarsPeriodType.Swing, 
+						BarsPeriodType = (BarsPeriodType)1596, 
 						Value = BarsPeriod.Value*2, 
 						BaseBarsPeriodValue = BarsPeriod.BaseBarsPeriodValue*2 });
 					AddDataSeries(new BarsPeriod
 					{ 
-						BarsPeriodType = BarsPeriodType.Swing,
+						BarsPeriodType = (BarsPeriodType)1596,
 						Value = BarsPeriod.Value*3,
 						BaseBarsPeriodValue = BarsPeriod.BaseBarsPeriodValue*3 });
 					AddDataSeries(new BarsPeriod
 					{ 
-						BarsPeriodType = BarsPeriodType.Swing,
+						BarsPeriodType = (BarsPeriodType)1596,
 						Value = BarsPeriod.Value*4,
 						BaseBarsPeriodValue = BarsPeriod.BaseBarsPeriodValue*4 });
 					AddDataSeries(new BarsPeriod
 					{ 
-						BarsPeriodType = BarsPeriodType.Swing,
+						BarsPeriodType = (BarsPeriodType)1596,
 						Value = BarsPeriod.Value*5,
 						BaseBarsPeriodValue = BarsPeriod.BaseBarsPeriodValue*5 });
 					AddDataSeries($"{Instrument}", BarsPeriodType.Tick, 1, MarketDataType.Last);
