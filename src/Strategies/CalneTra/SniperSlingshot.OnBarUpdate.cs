@@ -475,7 +475,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
                         if (StopTrading == false && ExplosionEntryEnabled == true)
                         {
 
-                            int explosionup = 0, also = 0;
+                            int explosionup = 0, explosiondown = 0;
 
 
                             if (SniperExplosion(10, 20).Direction[0] == 1)
@@ -530,27 +530,27 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 
 
                             if (SniperExplosion(10, 20).Direction[0] == -1)
-                                also += 1;
+                                explosiondown += 1;
 
                             if (SniperExplosion(15, 30).Direction[0] == -1)
-                                also += 1;
+                                explosiondown += 1;
 
                             if (SniperExplosion(20, 40).Direction[0] == -1)
-                                also += 1;
+                                explosiondown += 1;
 
                             if (SniperExplosion(30, 60).Direction[0] == -1)
-                                also += 1;
+                                explosiondown += 1;
 
                             if (SniperExplosion(40, 80).Direction[0] == -1)
-                                also += 1;
+                                explosiondown += 1;
 
                             if (SniperExplosion(60, 120).Direction[0] == -1)
-                                also += 1;
+                                explosiondown += 1;
 
                             if (SniperExplosion(80, 160).Direction[0] == -1)
-                                also += 1;
+                                explosiondown += 1;
 
-                            if (also >= 5 && Close[0] < Open[0] && EMA(8)[0] < EMA(13)[0] && EMA(13)[0] < EMA(21)[0] &&
+                            if (explosiondown >= 5 && Close[0] < Open[0] && EMA(8)[0] < EMA(13)[0] && EMA(13)[0] < EMA(21)[0] &&
                                     (ADX(5)[0] > ADX(5)[1] && ADX(5)[1] > ADX(5)[2] && ADX(5)[0] > 35 && ADX(5)[0] < 100 || ADX(5)[0] > 45) &&
                                     High[0] < EMA(13)[0] && High[0] < EMA(21)[0] &&
                                     direction == -1 && (MACD(12, 26, 9).Diff[0] <
