@@ -78,7 +78,7 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 			if (Close[0]>Open[0] && Close[1]<Open[1] && direction!=1)
 			{
 			
-				direction=1;;
+				direction=1;
 				if (RedLegVolume/1000>KLabelTrigger)
 				Draw.Text(this, "Pivot High"+CurrentBar,true, (RedLegVolume/1000).ToString("#.#k")+ "  ("+(RedLegVolume/LastDownPivotVolume).ToString("#.%")+")  "+(RedLegVolume/GreenLegVolume).ToString("#.%"), 1, Low[1], -TextPixelShift, Brushes.Yellow, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
 				else

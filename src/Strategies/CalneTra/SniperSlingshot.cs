@@ -393,8 +393,8 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				#region SniperVol
 				mySniperVol = SniperVol(SlingShotEMAVolume, 1.5, .7, .7 ,.25, 2.0, 1.5, false, false, Brushes.Transparent, false, 1.0);
 				AddChartIndicator(mySniperVol);
-				((Plot)ChartIndicators[0].Plots[0]).Brush = Brushes.Silver;
-				((Plot)ChartIndicators[0].Plots[3]).Brush = Brushes.Silver;
+				ChartIndicators[0].Plots[0].Brush = Brushes.Silver;
+				ChartIndicators[0].Plots[3].Brush = Brushes.Silver;
 				#endregion
 				#region GC WMA Trend Fill
 				AddChartIndicator(SniperTrend(WMAHighValue,WMALowValue,Brushes.Green,Brushes.Red,true ,true,true, true,BarsPeriod.Value*2, BarsPeriod.BaseBarsPeriodValue*2, 
@@ -452,8 +452,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 						//If there are any strategies attached to the same account, handle them			
 						if (strat != null && strat.Name == "SniperSlingshot")
 						{
-							SniperSlingshot BPR = strat as SniperSlingshot;
-							BPR.StopTradingMethod();
+							(strat as SniperSlingshot).StopTradingMethod();
 						}
 					}
 					Log("Maximum Account Loss reached. Exiting all positions",NinjaTrader.Cbi.LogLevel.Alert);
@@ -468,8 +467,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 						//If there are any strategies attached to the same account, handle them			
 						if (strat != null && strat.Name == "SniperSlingshot")
 						{
-							SniperSlingshot BPR = strat as SniperSlingshot;
-							BPR.StopTradingMethod();
+							(strat as SniperSlingshot).StopTradingMethod();
 						}
 					}
 					Log("Maximum Account Profit reached. Exiting all positions",NinjaTrader.Cbi.LogLevel.Alert);
