@@ -30,8 +30,8 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
         private double InitialBalancemidlineprice;
         private double Premarketovernighthigh;
         private double Premarketovernightlow;
-        private double InitialBalanceovernighthigh;
-        private double InitialBalanceovernightlow;
+        private double InitialBalancehigh;
+        private double InitialBalancelow;
 
         public SniperMultipleLevel()
         {
@@ -135,11 +135,11 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 
                 PremarketHigh[0] = Premarketovernighthigh;
                 PremarketLow[0] = Premarketovernightlow;
-                IBHigh[0] = InitialBalanceovernighthigh;
-                IBLow[0] = InitialBalanceovernightlow;
-                IBMid[0] = InitialBalanceovernightlow + ((InitialBalanceovernighthigh - InitialBalanceovernightlow) / 2);
-                IBExtHigh[0] = InitialBalanceovernighthigh + (InitialBalanceovernighthigh - InitialBalanceovernightlow);
-                IBExtLow[0] = InitialBalanceovernightlow - (InitialBalanceovernighthigh - InitialBalanceovernightlow);
+                IBHigh[0] = InitialBalancehigh;
+                IBLow[0] = InitialBalancelow;
+                IBMid[0] = InitialBalancelow + ((InitialBalancehigh - InitialBalancelow) / 2);
+                IBExtHigh[0] = InitialBalancehigh + (InitialBalancehigh - InitialBalancelow);
+                IBExtLow[0] = InitialBalancelow - (InitialBalancehigh - InitialBalancelow);
 
                 if (Close[0] > myVWAP8.PlotVWAP[0])
                 { PlotBrushes[13][0] = Brushes.SeaGreen; }
@@ -184,8 +184,8 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
                 {
                     if ((InitialBalancelastclosebar > 0))
                     {
-                        InitialBalanceovernighthigh = Highs[1][HighestBar(High, CurrentBar - InitialBalancelastclosebar)];
-                        InitialBalanceovernightlow = Lows[1][LowestBar(Low, CurrentBar - InitialBalancelastclosebar)];
+                        InitialBalancehigh = Highs[1][HighestBar(High, CurrentBar - InitialBalancelastclosebar)];
+                        InitialBalancelow = Lows[1][LowestBar(Low, CurrentBar - InitialBalancelastclosebar)];
                         Draw.Rectangle(this, "MyRectangle" + InitialBalancelastclosebartime, false, InitialBalancelastclosebartime, High[HighestBar(Highs[1], (CurrentBars[1] - InitialBalancelastclosebar))], Times[1][0], Low[LowestBar(Lows[1], (CurrentBars[1] - InitialBalancelastclosebar))], Brushes.Transparent, InitialBalanceRegionColor, InitialBalanceRegionOpacity);
                         validtradinghours = true;
                         midlineprice = Low[LowestBar(Lows[1], (CurrentBars[1] - InitialBalancelastclosebar))];
