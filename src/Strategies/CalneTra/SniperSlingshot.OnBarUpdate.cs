@@ -386,7 +386,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 
 
                 if (direction == -1 && (WMAdirection == -1 || BarColor[0] == -1 || (BarColor[0] == -1 && CloudColor[0] == -2)) ||
-                    EMA(8)[0] > EMA(13)[0] && MACD(12, 26, 9).Diff[0] < 0 && direction == -1)
+                    EMA(8)[0] < EMA(13)[0] && MACD(12, 26, 9).Diff[0] < 0 && direction == -1)
                     OPEntryTrendFilterPassShort = true;
 
                 #endregion
@@ -752,7 +752,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 
                                 if (ReversalDivergenceEntry && ADX(5)[0] >= 22 &&
                                     (MyPivotList.Last().FirstPercentage <= 85 &&
-                                        MyPivotList.Last().PivotBrickLowPrice <= MyPivotList[MyPivotList.Count - 3].PivotBrickClosePrice - BarsPeriod.BaseBarsPeriodValue/2 * TickSize &&
+                                        MyPivotList.Last().PivotBrickLowPrice <= MyPivotList[MyPivotList.Count - 3].PivotBrickClosePrice - BarsPeriod.BaseBarsPeriodValue/2.0 * TickSize &&
                                         MyPivotList.Last().PivotBrickLowPrice >= MyPivotList[MyPivotList.Count - 3].PivotBrickLowPrice &&
                                         ADX(5)[0] < EMA(ADX(5), 9)[0] && ADX(5)[0] < EMA(ADX(5), 3)[0]))
                                 {
@@ -796,7 +796,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
                                 if (ReversalDivergenceEntry && ADX(5)[0] >= 22 &&
                                     MyPivotList.Last().FirstPercentage <= 85 &&
                                     MyPivotList[MyPivotList.Count - 3].PivotBrickHighPrice > MyPivotList.Last().PivotBrickHighPrice &&
-                                        MyPivotList.Last().PivotBrickHighPrice >= MyPivotList[MyPivotList.Count - 3].PivotBrickLowPrice + BarsPeriod.BaseBarsPeriodValue/2 * TickSize &&
+                                        MyPivotList.Last().PivotBrickHighPrice >= MyPivotList[MyPivotList.Count - 3].PivotBrickLowPrice + BarsPeriod.BaseBarsPeriodValue/2.0 * TickSize &&
                                         ADX(5)[0] < EMA(ADX(5), 9)[0] &&
                                         ADX(5)[0] < EMA(ADX(5), 3)[0])
                                 {
