@@ -58,6 +58,7 @@ namespace NinjaTrader.Data
 		public Instrument Instrument { get; private set; }
 		public BarsPeriod BarsPeriod { get; private set; }
 		public int CurrentBar { get; set; }
+		public int Count { get { return closes.Count; } }
 		internal PriceSeries Opens { get; private set; }
 		internal PriceSeries Highs { get; private set; }
 		internal PriceSeries Lows { get; private set; }

@@ -187,7 +187,7 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
                         InitialBalancehigh = Highs[1][HighestBar(High, CurrentBar - InitialBalancelastclosebar)];
                         InitialBalancelow = Lows[1][LowestBar(Low, CurrentBar - InitialBalancelastclosebar)];
                         Draw.Rectangle(this, "MyRectangle" + InitialBalancelastclosebartime, false, InitialBalancelastclosebartime, High[HighestBar(Highs[1], (CurrentBars[1] - InitialBalancelastclosebar))], Times[1][0], Low[LowestBar(Lows[1], (CurrentBars[1] - InitialBalancelastclosebar))], Brushes.Transparent, InitialBalanceRegionColor, InitialBalanceRegionOpacity);
-                        validtradinghours = true;
+                        InitialBalancevalidtradinghours = true;
                         midlineprice = Low[LowestBar(Lows[1], (CurrentBars[1] - InitialBalancelastclosebar))];
                         midlineprice += (High[HighestBar(Highs[1], (CurrentBars[1] - InitialBalancelastclosebar))] - Low[LowestBar(Lows[1], (CurrentBars[1] - InitialBalancelastclosebar))]) / 2;
                         Draw.Line(this, "MyLine" + InitialBalancelastclosebartime, false, InitialBalancelastclosebartime, midlineprice, Times[1][0], midlineprice, InitialBalanceRegionColor, DashStyleHelper.Solid, 1);

@@ -80,9 +80,9 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 			
 				direction=1;
 				if (RedLegVolume/1000>KLabelTrigger)
-				Draw.Text(this, "Pivot High"+CurrentBar,true, (RedLegVolume/1000).ToString("#.#k")+ "  ("+(RedLegVolume/LastDownPivotVolume).ToString("#.%")+")  "+(RedLegVolume/GreenLegVolume).ToString("#.%"), 1, Low[1], -TextPixelShift, Brushes.Yellow, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
+				Draw.Text(this, "Pivot High"+CurrentBar,true, (RedLegVolume/1000).ToString("#.#k")+ "  ("+VolumeRatio(RedLegVolume, LastDownPivotVolume)+")  "+VolumeRatio(RedLegVolume, GreenLegVolume), 1, Low[1], -TextPixelShift, Brushes.Yellow, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
 				else
-					Draw.Text(this, "Pivot High"+CurrentBar,true, (RedLegVolume).ToString("#,#")+ "  ("+(RedLegVolume/LastDownPivotVolume).ToString("#.%")+")  "+(RedLegVolume/GreenLegVolume).ToString("#.%"), 1, Low[1], -TextPixelShift, Brushes.Silver, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
+					Draw.Text(this, "Pivot High"+CurrentBar,true, (RedLegVolume).ToString("#,#")+ "  ("+VolumeRatio(RedLegVolume, LastDownPivotVolume)+")  "+VolumeRatio(RedLegVolume, GreenLegVolume), 1, Low[1], -TextPixelShift, Brushes.Silver, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
 					
 					LastUpPivotVolume=GreenLegVolume;
 					
@@ -99,9 +99,9 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 				direction=-1;
 				
 				if (GreenLegVolume/1000>KLabelTrigger)
-				 Draw.Text(this, "Pivot Low"+CurrentBar,true, (GreenLegVolume/1000).ToString("#.#k") + "  ("+(GreenLegVolume/LastUpPivotVolume).ToString("#.%")+")  "+(GreenLegVolume/RedLegVolume).ToString("#.%"), 1, High[1], TextPixelShift, Brushes.Yellow, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
+				 Draw.Text(this, "Pivot Low"+CurrentBar,true, (GreenLegVolume/1000).ToString("#.#k") + "  ("+VolumeRatio(GreenLegVolume, LastUpPivotVolume)+")  "+VolumeRatio(GreenLegVolume, RedLegVolume), 1, High[1], TextPixelShift, Brushes.Yellow, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
 				else
-					Draw.Text(this, "Pivot Low"+CurrentBar,true, (GreenLegVolume).ToString("#,#") + "  ("+(GreenLegVolume/LastUpPivotVolume).ToString("#.%")+")  "+(GreenLegVolume/RedLegVolume).ToString("#.%"), 1, High[1], TextPixelShift, Brushes.Silver, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
+					Draw.Text(this, "Pivot Low"+CurrentBar,true, (GreenLegVolume).ToString("#,#") + "  ("+VolumeRatio(GreenLegVolume, LastUpPivotVolume)+")  "+VolumeRatio(GreenLegVolume, RedLegVolume), 1, High[1], TextPixelShift, Brushes.Silver, myFont, System.Windows.TextAlignment.Center,Brushes.Transparent , Brushes.Transparent, 10);
 
 				LastDownPivotVolume=RedLegVolume;
 				
@@ -131,10 +131,10 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 			{
 
 				if (direction==1)
-				 Draw.Text(this, "Current",true, (GreenLegVolume+Bars.GetVolume(ChartBars.ToIndex)).ToString("#,#") + "  "+((GreenLegVolume+Bars.GetVolume(ChartBars.ToIndex))/LastUpPivotVolume).ToString("#.%")+ "  "+((GreenLegVolume+Bars.GetVolume(ChartBars.ToIndex))/RedLegVolume).ToString("#.%"),DateTime.Now,  GetCurrentAsk(),TextPixelShift, Brushes.White, myFont,TextAlignment.Center,Brushes.Transparent ,Brushes.Red , 100);
+				 Draw.Text(this, "Current",true, (GreenLegVolume+Bars.GetVolume(Bars.Count - 1)).ToString("#,#") + "  "+VolumeRatio(GreenLegVolume+Bars.GetVolume(Bars.Count - 1), LastUpPivotVolume)+ "  "+VolumeRatio(GreenLegVolume+Bars.GetVolume(Bars.Count - 1), RedLegVolume),DateTime.Now,  GetCurrentAsk(),TextPixelShift, Brushes.White, myFont,TextAlignment.Center,Brushes.Transparent ,Brushes.Red , 100);
 				
 				if (direction==-1)
-				 Draw.Text(this, "Current", true, (RedLegVolume+Bars.GetVolume(ChartBars.ToIndex)).ToString("#,#") +  "  "+((RedLegVolume+Bars.GetVolume(ChartBars.ToIndex))/LastDownPivotVolume).ToString("#.%")+ "  "+((RedLegVolume+Bars.GetVolume(ChartBars.ToIndex))/GreenLegVolume).ToString("#.%"),DateTime.Now,  GetCurrentBid(),-TextPixelShift , Brushes.White, myFont,TextAlignment.Center,Brushes.Transparent ,Brushes.Green , 100);
+				 Draw.Text(this, "Current", true, (RedLegVolume+Bars.GetVolume(Bars.Count - 1)).ToString("#,#") +  "  "+VolumeRatio(RedLegVolume+Bars.GetVolume(Bars.Count - 1), LastDownPivotVolume)+ "  "+VolumeRatio(RedLegVolume+Bars.GetVolume(Bars.Count - 1), GreenLegVolume),DateTime.Now,  GetCurrentBid(),-TextPixelShift , Brushes.White, myFont,TextAlignment.Center,Brushes.Transparent ,Brushes.Green , 100);
 			}
 			
 			
@@ -142,6 +142,11 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 			
 		}
 		
+		// A leg's volume as a share of another volume; "-" while that one is still zero, as at the first pivots.
+		private string VolumeRatio(double volume, double otherVolume)
+		{
+			return otherVolume > 0 ? (volume/otherVolume).ToString("#.%") : "-";
+		}
 		
 		
 		
