@@ -77,6 +77,7 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 			
 			if (Close[0]>Open[0] && Close[1]>Open[1] && Close[2]<Open[2] && direction!=1)
 			{
+			
 				if (direction==-1) RedLegVolume=RedLegVolume-Volume[1]; // the first green bar opened the green leg
 				direction=1;
 				if (RedLegVolume/1000>KLabelTrigger)
@@ -95,6 +96,7 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 
 			if (Close[0]<Open[0] && Close[1]<Open[1] && Close[2]>Open[2] && direction!=-1) 
 			{
+				
 				if (direction==1) GreenLegVolume=GreenLegVolume-Volume[1]; // the first red bar opened the red leg
 				direction=-1;
 				
